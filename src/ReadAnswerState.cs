@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// State of the reading answer card.
+/// </summary>
+public enum ReadAnswerState { NOMAL , SOUNDSTART }

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// On Android, Escape in Title or Menu quits the app; in any other scene it clicks the scene's
+/// BackButton.
+/// </summary>
+public class androidBackKey : MonoBehaviour {
+	public SceneName sceneName;
+	// Use this for initialization
+	void Start () {
+		print("unity editor : "+Application.loadedLevelName);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(Application.platform == RuntimePlatform.Android)
+		{
+			// GetKey is true on every frame the key is held, so the action can fire more than once
+			// per press.
+			if(Input.GetKey(KeyCode.Escape))
+			{
+			print("unity editor : "+Application.loadedLevelName);
+				string currentScene = Application.loadedLevelName;
+				if(currentScene != SceneName.Title.ToString() && currentScene != SceneName.Menu.ToString())
+				{
+					GameObject.Find("BackButton").SendMessage("OnClick");
+				}
+				else
+					Application.Quit();
+			}
+		}
+	}
+}
