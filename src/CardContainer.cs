@@ -1,21 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// 카드 종류
-public enum CardCategory
-{
-    ANIMAL,
-    FRUIT,
-    BIRD,
-    FURNITURE,
-    INSTRUMENTS,
-    NUMBER,
-    COLOR,
-    TRAN,
-    DINOSAUR,
-    BODY
-}
-
 // 카드 컨테이너
 public class CardContainer : MonoBehaviour
 {

@@ -1,14 +1,5 @@
 using UnityEngine;
 
-// Popup Button types
-public enum PopupButtonsType
-{
-    CLOSE,
-    LISTEN,
-    READ,
-    BACK
-}
-
 // sub page button control
 public class PopupButtons : MonoBehaviour {
     public PopupButtonsType btnType;

@@ -2,12 +2,6 @@ using System.Collections.Generic;
 using System;
 using UnityEngine;
 
-public struct AnswerInfo
-{
-    public int i;
-    public string abc;
-}
-
 /// <summary>
 /// Drives the spelling puzzle: picks a random word from the selected card set and hands its letters
 /// out one by one to the letter and slot containers.

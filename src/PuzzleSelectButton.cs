@@ -1,12 +1,5 @@
 using UnityEngine;
 
-public enum PuzzleSelectButtonType
-{
-    BACK,
-    ABC,
-    LINE
-}
-
 // puzzle select button
 public class PuzzleSelectButton : MonoBehaviour
 {

@@ -1,13 +1,5 @@
 using UnityEngine;
 
-// button types
-public enum QuizListenButtonsType
-{
-    RETRY,
-    LISTEN,
-    CLOSE
-}
-
 // buttons
 public class QuizListenButtons : MonoBehaviour
 {

@@ -1,12 +1,5 @@
 using UnityEngine;
 
-public enum QuizReadButtonsType
-{
-    RETRY,
-    CLOSE
-}
-
-
 public class QuizReadButtons : MonoBehaviour
 {
     public QuizReadButtonsType btnType;

@@ -3,4 +3,4 @@ using UnityEngine;
 /// <summary>
 /// State of the reading answer card.
 /// </summary>
-public enum ReadAnswerState { NOMAL , SOUNDSTART }
+public enum ReadAnswerState { NOMAL , SOUNDSTART, DEFAULT = NOMAL }
