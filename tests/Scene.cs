@@ -83,5 +83,9 @@ static class Scene
 
 	public static void Click(GameObject g) { g.SendMessage("OnClick"); }
 
-	public static void Errorless() { Xunit.Assert.DoesNotContain(Host.Logs, l => l.StartsWith("Error") || l.StartsWith("Exception")); }
+	public static void Errorless()
+	{
+		string errors = string.Join("\n", Host.Logs.Where(l => l.StartsWith("Error") || l.StartsWith("Exception")));
+		if (errors != "") Xunit.Assert.Fail(errors);
+	}
 }
