@@ -18,8 +18,12 @@ public class PreViewListContainer : MonoBehaviour {
 	
 
 	void Awake () {
-		
-		
+		// Added at run time by GalleryPreViewGrid, so the scene objects are looked up by name. The
+		// detail view stays hidden until a tap, where GameObject.Find cannot see it, so it is found
+		// beside the preview.
+		galleryContainer = GameObject.Find("Grid");
+		preView = GameObject.Find("PreView");
+		detailView = preView.transform.parent.Find("DetailView").gameObject;
 	}
 	
 	// Use this for initialization

@@ -23,7 +23,8 @@ public class UIScrollBar : MonoBehaviour
 }
 
 /// <summary>
-/// Centres the child that the panel's scroll bar points at: 0 the first child, 1 the last.
+/// Centres the child that the panel's scroll bar points at: 0 the first child, 1 the last, and
+/// between them the child nearest to that point along x.
 /// </summary>
 public class UICenterOnChild : MonoBehaviour
 {
@@ -33,9 +34,16 @@ public class UICenterOnChild : MonoBehaviour
 
 	public void Recenter()
 	{
+		centeredObject = null;
 		int count = transform.childCount;
-		float value = scrollBar != null ? Mathf.Clamp01(scrollBar.scrollValue) : 0f;
-		centeredObject = count > 0 ? transform.GetChild((int)System.Math.Round(value * (count - 1))).gameObject : null;
+		if (count > 0)
+		{
+			float first = transform.GetChild(0).localPosition.x, last = transform.GetChild(count - 1).localPosition.x;
+			float target = first + (last - first) * (scrollBar != null ? Mathf.Clamp01(scrollBar.scrollValue) : 0f);
+			foreach (Transform child in transform)
+				if (centeredObject == null || Mathf.Abs(child.localPosition.x - target) < Mathf.Abs(centeredObject.transform.localPosition.x - target))
+					centeredObject = child.gameObject;
+		}
 		SendMessage("RecenterCalled", SendMessageOptions.DontRequireReceiver);
 	}
 }
