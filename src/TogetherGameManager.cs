@@ -253,7 +253,7 @@ public class TogetherGameManager : MonoBehaviour {
 		{
 			if(rank > 0)
 			{
-				int scoreOne = playerList[rank - 1].score;
+				int scoreOne = playerList[i - 1].score;
 				int scoreTwo = playerList[i].score; 
 				
 				Debug.Log("score One : " + scoreOne + " score Two : " + scoreTwo);

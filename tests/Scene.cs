@@ -65,7 +65,7 @@ static class Scene
 	public static AnimationClip Clip(float length, string eventName = null)
 	{
 		AnimationClip clip = new AnimationClip();
-		clip.SetCurve("", typeof(Transform), "localPosition.z", AnimationCurve.Linear(0, 0, length, 0));
+		clip.SetCurve("", typeof(Transform), "localEulerAngles.y", AnimationCurve.Linear(0, 0, length, 180));
 		if (eventName != null) clip.AddEvent(new AnimationEvent { functionName = eventName, time = length });
 		return clip;
 	}

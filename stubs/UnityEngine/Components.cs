@@ -162,7 +162,7 @@ namespace UnityEngine
 		internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
 		internal readonly Dictionary<string, AnimationCurve> curves = new Dictionary<string, AnimationCurve>();
 		public void AddEvent(AnimationEvent e) { events.Add(e); }
-		// Only the own object's localPosition.x, .y and .z are animated.
+		// Only the own object's localPosition.x, .y and .z are animated; other curves give the clip its length.
 		public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve) { curves[propertyName] = curve; }
 		public float length
 		{
@@ -206,7 +206,7 @@ namespace UnityEngine
 			float from = time, to = time < 0 ? 0 : time + deltaTime;
 			time = to;
 			Vector3 p = transform.localPosition;
-			foreach (var c in playing.curves)
+			foreach (var c in playing.curves.Where(c => c.Key.StartsWith("localPosition.")))
 			{
 				float v = c.Value.Evaluate(to);
 				if (c.Key.EndsWith("x")) p.x = v; else if (c.Key.EndsWith("y")) p.y = v; else p.z = v;
