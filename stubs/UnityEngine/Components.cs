@@ -96,7 +96,8 @@ namespace UnityEngine
 		public bool isPlaying { get { return playing && clip != null; } }
 		public void Play() { playing = true; }
 		public void Pause() { playing = false; }
-		public void PlayOneShot(AudioClip clip) { Debug.Log("PlayOneShot " + (clip == null ? "null" : clip.name)); }
+		// Nothing is heard here.
+		public void PlayOneShot(AudioClip clip) { }
 	}
 
 	public class GUITexture : Behaviour
