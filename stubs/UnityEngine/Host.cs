@@ -60,7 +60,7 @@ namespace UnityEngine
 		{
 			public MonoBehaviour owner;
 			public IEnumerator body;
-			public Coroutine handle = new Coroutine(), waitFor;
+			public Coroutine handle = new Coroutine();
 			public int resumeFrame, endFrame = -1;
 			public float wakeAt = -1;
 		}
@@ -183,15 +183,14 @@ namespace UnityEngine
 
 		static void Step(Routine r)
 		{
-			r.waitFor = null; r.wakeAt = -1; r.endFrame = -1; r.resumeFrame = frame + 1;
+			r.wakeAt = -1; r.endFrame = -1; r.resumeFrame = frame + 1;
 			bool more;
 			try { more = r.body.MoveNext(); }
 			catch (Exception e) { Debug.LogException(e); more = false; }
-			if (!more) { r.handle.done = true; routines.Remove(r); return; }
+			if (!more) { routines.Remove(r); return; }
 			object y = r.body.Current;
 			if (y is WaitForSeconds) r.wakeAt = Time.now + ((WaitForSeconds)y).seconds;
 			else if (y is WaitForEndOfFrame) r.endFrame = inEndOfFrame ? frame + 1 : frame;
-			else if (y is Coroutine) r.waitFor = (Coroutine)y;
 		}
 
 		static bool Alive(Routine r) { return r.owner != null && r.owner.gameObject.activeInHierarchy && r.owner.gameObject.inScene; }
@@ -222,7 +221,7 @@ namespace UnityEngine
 				foreach (MonoBehaviour b in starting) { b.started = true; Callback(b, "Start"); }
 			foreach (MonoBehaviour b in Live().Where(b => b.started))
 				if (!b.destroyed && b.enabled && b.gameObject.activeInHierarchy) Callback(b, "Update");
-			Resume(r => r.endFrame < 0 && (r.waitFor != null ? r.waitFor.done : r.wakeAt >= 0 ? Time.now >= r.wakeAt - 1e-4f : r.resumeFrame <= frame));
+			Resume(r => r.endFrame < 0 && (r.wakeAt >= 0 ? Time.now >= r.wakeAt - 1e-4f : r.resumeFrame <= frame));
 			foreach (Animation a in Object.FindObjectsOfType(typeof(Animation)).Cast<Animation>().ToList())
 				if (a.current != null && a.gameObject.inScene) a.Step(deltaTime);
 			inEndOfFrame = true;
