@@ -55,7 +55,7 @@ public class PuzzleLineManager : MonoBehaviour
         {
             System.Random rand = new System.Random();
                         
-            int j = numberList[rand.Next(numberList.Count - 1)];
+            int j = numberList[rand.Next(numberList.Count)];
 
             answerInfo.Image = cardImage[j];
                    

@@ -15,9 +15,7 @@ public class androidBackKey : MonoBehaviour {
 	void Update () {
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			// GetKey is true on every frame the key is held, so the action can fire more than once
-			// per press.
-			if(Input.GetKey(KeyCode.Escape))
+			if(Input.GetKeyDown(KeyCode.Escape))
 			{
 			print("unity editor : "+Application.loadedLevelName);
 				string currentScene = Application.loadedLevelName;

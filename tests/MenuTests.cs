@@ -98,11 +98,16 @@ public class MenuTests
 		Host.Key(KeyCode.Escape, true);
 		Host.Frame();
 		Assert.Equal("PuzzleSelect", Application.loadedLevelName);
+		Host.Key(KeyCode.Escape, false);
 
+		// One press, held over several frames, acts once.
 		Host.Platform = RuntimePlatform.Android;
-		Host.Frame();
+		Host.Key(KeyCode.Escape, true);
+		Host.Frame(); Host.Frame(); Host.Frame();
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.False(Host.QuitCalled);
+		Host.Key(KeyCode.Escape, false);
+		Host.Key(KeyCode.Escape, true);
 		Host.Frame();
 		Assert.True(Host.QuitCalled);
 		Scene.Errorless();

@@ -16,7 +16,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in World.objects) { g.destroyed = true; g.components.ForEach(c => c.destroyed = true); }
 			World.objects.Clear(); World.toDestroy.Clear(); World.routines.Clear(); World.builders.Clear();
-			Resources.assets.Clear(); PlayerPrefs.prefs.Clear(); Debug.logs.Clear(); Input.keys.Clear();
+			Resources.assets.Clear(); PlayerPrefs.prefs.Clear(); Debug.logs.Clear(); Input.keys.Clear(); Input.keysDown.Clear();
 			Input.held = Input.down = Input.up = false; Input.mouse = Vector3.zero;
 			Screen.w = 1024; Screen.h = 768; Time.now = Time.dt = 0; World.frame = 0;
 			Application.levelName = ""; Application.pendingLevel = Application.openedURL = null;
@@ -45,7 +45,11 @@ namespace UnityEngine
 		public static void MouseMove(Vector2 p) { Input.mouse = p; }
 		public static void MouseUp(Vector2 p) { Input.mouse = p; Input.held = false; Input.up = true; }
 		public static void Tap(Vector2 p) { MouseDown(p); Frame(); MouseUp(p); Frame(); }
-		public static void Key(KeyCode key, bool held) { if (held) Input.keys.Add(key); else Input.keys.Remove(key); }
+		public static void Key(KeyCode key, bool held)
+		{
+			if (!held) Input.keys.Remove(key);
+			else if (Input.keys.Add(key)) Input.keysDown.Add(key);
+		}
 		public static void SetScreen(int width, int height) { Screen.w = width; Screen.h = height; }
 		public static RuntimePlatform Platform { set { Application.runtimePlatform = value; } }
 
@@ -234,7 +238,7 @@ namespace UnityEngine
 				DestroyNow(o);
 			}
 			if (Application.pendingLevel != null) LoadLevel(Application.pendingLevel);
-			Input.down = Input.up = false;
+			Input.down = Input.up = false; Input.keysDown.Clear();
 		}
 
 		static void DestroyNow(Object o)
