@@ -161,6 +161,7 @@ public class ABCAnswer : MonoBehaviour
         // not the tile.
         Collider col = collider;
         if (col != null) col.enabled = !isPressed;
+        if (isPressed) mParent = mTrans.parent;
         if (!isPressed)
         {
             Drop();

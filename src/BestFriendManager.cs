@@ -19,7 +19,7 @@ public class BestFriendManager : MonoBehaviour {
 		}
 	}
 	
-	public void OnApplicsationQuit() {
+	public void OnApplicationQuit() {
 		instance = null;
 	}
 	public void OnLevelWasLoaded() {

@@ -17,7 +17,7 @@ public class GalleryScriptManager : MonoBehaviour {
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
-			
+			tempObj = null;
 			if(Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hitObj,1000, mask.value))
 			{
 				tempObj = hitObj.collider.gameObject;

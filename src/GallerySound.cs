@@ -19,10 +19,10 @@ public class GallerySound : MonoBehaviour {
 
 	void ChalkSound(AudioClip c)
 	{
-		cameraAudioSource.clip = c;
 		// A chalk clip is started only when the source is silent.
 		if(!cameraAudioSource.isPlaying)
 		{
+			cameraAudioSource.clip = c;
 			cameraAudioSource.Play();
 		}
 	}

@@ -219,6 +219,8 @@ LEGEND:
             audio.Play();
 
             print("ray else");
+
+            startDot = null;
         }
 
     }

@@ -14,7 +14,7 @@ public class PuzzleABCButton : MonoBehaviour {
                 break;
             // Skipping removes the chosen card and tells the container to clear the stage.
             case QuizPuzzleButtonType.SKIP:
-                Destroy(GameObject.Find("SelectedCard"));
+                DestroyImmediate(GameObject.Find("SelectedCard"));
                 quizContainer.SendMessage("SkipStage");
                 break;
         }

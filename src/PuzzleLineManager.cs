@@ -51,10 +51,10 @@ public class PuzzleLineManager : MonoBehaviour
             numberList.Add(i);
         }
 
+        System.Random rand = new System.Random();
+
         for (int t = 0; t < 4; t++)
         {
-            System.Random rand = new System.Random();
-                        
             int j = numberList[rand.Next(numberList.Count)];
 
             answerInfo.Image = cardImage[j];

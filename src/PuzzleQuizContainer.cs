@@ -99,7 +99,7 @@ public class PuzzleQuizContainer : MonoBehaviour
         tempContainer.SendMessage("EndStage");
         // Removes the old card set so the next Find("SelectedCard") in CreateQuiz does not return
         // it.
-        Destroy(GameObject.Find("SelectedCard"));
+        DestroyImmediate(GameObject.Find("SelectedCard"));
         GameObject.Find("BtnSkip").SendMessage("ColliderCheck", true);
         CreateQuiz();
     }

@@ -130,6 +130,11 @@ public class LineTests
 		Draw(rights[0], new Vector3(0, -0.8f, 0));
 		Assert.Equal("noWord", lines.audio.clip.name);
 		Assert.Equal(0, Lines());
+		// A stroke from empty space after one let go over nothing draws and rejects nothing.
+		lines.audio.clip = null;
+		Draw(lines.mark.transform, new Vector3(0, -0.8f, 0));
+		Assert.Null(lines.audio.clip);
+		Assert.Equal(0, Lines());
 
 		Scene.Click(rights[2].soundBox.gameObject);
 		Assert.Equal(rights[2].name, speaker.clip.name);

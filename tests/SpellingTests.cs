@@ -102,6 +102,8 @@ public class SpellingTests
 	void AssertWordDrawn()
 	{
 		string word = quiz.textureName;
+		Assert.True(quiz.tempObj != null);
+		Assert.Single(Object.FindObjectsOfType(typeof(HCardList)));
 		GameObject[] tiles = Children(letters);
 		Assert.Equal(word.Substring(0, System.Math.Min(6, word.Length)).ToCharArray().OrderBy(c => c), tiles.Select(t => t.name[0]).OrderBy(c => c));
 		Assert.Equal(tiles.Length, tiles.Select(t => t.transform.localPosition).Distinct().Count());
@@ -121,6 +123,11 @@ public class SpellingTests
 
 		GameObject first = Children(letters)[0];
 		Vector3 spot = first.transform.localPosition;
+		// A tap without a drag, released off any slot, leaves the tile where it is.
+		first.SendMessage("OnPress", true);
+		UICamera.lastHit = new RaycastHit();
+		first.SendMessage("OnPress", false);
+		Assert.Same(letters.transform, first.transform.parent);
 		Drop(first, Children(slots).First(s => s.name != first.name));
 		Assert.Equal(spot, first.transform.localPosition);
 		Assert.Same(letters.transform, first.transform.parent);

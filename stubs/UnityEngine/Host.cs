@@ -241,7 +241,7 @@ namespace UnityEngine
 			Input.down = Input.up = false; Input.keysDown.Clear();
 		}
 
-		static void DestroyNow(Object o)
+		internal static void DestroyNow(Object o)
 		{
 			if (o.destroyed) return;
 			GameObject g = o as GameObject;

@@ -27,6 +27,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { if (obj != null) World.toDestroy.Add(obj); }
 		public static void DestroyObject(Object obj) { Destroy(obj); }
+		public static void DestroyImmediate(Object obj) { if (obj != null) World.DestroyNow(obj); }
 
 		public static void DontDestroyOnLoad(Object obj)
 		{
