@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 10, 11 and 12: the card match settings, the single game and the together game.
+// The card match settings, the single game and the together game.
 public class CardMatchTests
 {
 	const int CardLayer = 11;

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 13: EquipItems, EquipRandomItem and UIEquipmentSlot on the inventory of NGUI's examples.
+// EquipItems, EquipRandomItem and UIEquipmentSlot on the inventory of NGUI's examples.
 public class EquipmentTests
 {
 	static InvBaseItem Item(int id, string name, InvBaseItem.Slot slot, int min, int max)

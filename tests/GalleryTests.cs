@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 9: the gallery, opened from GalleryCardSelect.
+// The gallery, opened from GalleryCardSelect.
 public class GalleryTests
 {
 	AudioSource sound;

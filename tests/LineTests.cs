@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 8: the line puzzle, drawn with the mouse through the FingerGestures detectors.
+// The line puzzle, drawn with the mouse through the FingerGestures detectors.
 public class LineTests
 {
 	LineManager lines;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 2 and 3: the menu and shared buttons, and the Android back key.
+// The menu and shared buttons, and the Android back key.
 public class MenuTests
 {
 	public MenuTests()

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 4, 5 and 6: choosing a card set, the listening quiz and the reading quiz.
+// Choosing a card set, the listening quiz and the reading quiz.
 public class QuizTests
 {
 	const int CardLayer = 10;

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 7: the spelling puzzle, from the puzzle menu.
+// The spelling puzzle, from the puzzle menu.
 public class SpellingTests
 {
 	AudioSource sound;

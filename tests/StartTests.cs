@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 1: Title starts the manager and a tap loads Menu.
+// Title starts the manager and a tap loads Menu.
 public class StartTests
 {
 	static void Title(int width, int height)
