@@ -78,8 +78,8 @@ public class QuizReadManager : MonoBehaviour {
 		card.SendMessage("ChangImage",answerCategory[rn]);//카드에 그림을 집어넣어준다
 		answerNum = rn;//정답의 카테고리 몇번인지
 		//오답을 뺀다.
-		int AnswerNum = notAnswerCategory.IndexOf(answerCategory[rn]);
-		notAnswerCategory.RemoveAt(AnswerNum);
+		int answerIndex = notAnswerCategory.IndexOf(answerCategory[rn]);
+		notAnswerCategory.RemoveAt(answerIndex);
 		answerCategory.RemoveAt(rn);
 		//정답 제시어도 지운다
 		seletedTitle.RemoveAt(rn);
