@@ -38,8 +38,8 @@ public class BestFriendManager : MonoBehaviour {
 			transform.audio.Pause();
 		}
 		
-		float m = (768f/(float)Screen.height);
-		float n = (1024f/(float)Screen.width);
+		float m = (768f/Screen.height);
+		float n = (1024f/Screen.width);
 		// Uses the larger ratio so a 1024x768 area always fits: at 1024x600, 1.28 beats 1.0.
 		float newCameraScale = (m>n)?m:n;
 		

@@ -53,10 +53,8 @@ public class CardContainer : MonoBehaviour
     void RandomSelectCategory()
     {
         // 0 고정 animal.
-        int i = 0;
-
         // card 선택 그림들 Instantiate
-        GameObject card = (Instantiate(Resources.Load("Prefebs/card/" + cardDic[i]), Vector3.zero, Quaternion.identity)) as GameObject;
+        GameObject card = Instantiate(Resources.Load("Prefebs/card/" + cardDic[0]), Vector3.zero, Quaternion.identity) as GameObject;
         // The puzzle finds this object by this exact name.
         card.name = "SelectedCard";
     }

@@ -77,7 +77,7 @@ public class PuzzleQuizContainer : MonoBehaviour
                 {
                     // Each AnswerInfo carries one character and its position, e.g. "cat" sends
                     // ("c",0), ("a",1), ("t",2).
-                    answerInfo.abc = textureName.Substring(i, 1).ToString();
+                    answerInfo.abc = textureName.Substring(i, 1);
                     answerInfo.i = i;
 
                     abcContainer.SendMessage("AddAbcPrefeb", answerInfo);

@@ -11,8 +11,7 @@ public class SettingTogetherGame : MonoBehaviour {
 	{
 		// Survives scene loads so the game scenes can read gameStruct.
 		DontDestroyOnLoad(this);
-		int i = 0;
-		gameStruct.cardCategory = (CardCategoryTitle)i ;
+		gameStruct.cardCategory = CardCategoryTitle.ANIMAL;
 
 	}
 
